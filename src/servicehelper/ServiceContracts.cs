@@ -1,0 +1,20 @@
+namespace IOCbinding
+{
+    public interface ILaunchServiceHelper
+    {
+        string LaunchService(Vendors show);
+    }
+
+    public interface IShowImport
+    {
+        string ImportData(out string outparam1);
+    }
+
+    public enum Vendors
+    {
+        None = 0,
+        VendorA = 1,
+        VendorB = 2,
+        VendorC = 3,
+    }
+}
