@@ -10,6 +10,14 @@ namespace IOCbinding
         string ImportData(out string outparam1);
     }
 
+    public interface IVendorA
+    {
+    }
+
+    public interface IVendorB
+    {
+    }
+
     public enum Vendors
     {
         None = 0,
