@@ -7,7 +7,7 @@ namespace IOCbinding
 
     public interface IShowImport
     {
-        string ImportData(out string outparam1);
+        string ImportData(out string result);
     }
 
     public interface IVendorA
