@@ -11,7 +11,7 @@ namespace IOCbinding
         }
         public string ImportData(out string result)
         {
-            string results = string.Empty;
+            string errorMessage = string.Empty;
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             try
             {
@@ -42,21 +42,21 @@ namespace IOCbinding
             {
                 sb.Append(ex.Message);
                 result = sb.ToString();
-                results = "Failure";
+                errorMessage = "Failure";
             }
             catch (WebException ex)
             {
                 sb.Append(ex.Message);
                 result = sb.ToString();
-                results = "Failure";
+                errorMessage = "Failure";
             }
             catch(Exception ex)
             {
                 sb.Append(ex.Message);
                 result = sb.ToString();
-                results = "Failure";
+                errorMessage = "Failure";
             }
-            return results;
+            return errorMessage;
         }
 
       

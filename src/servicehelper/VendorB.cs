@@ -12,7 +12,7 @@ namespace IOCbinding
 
         public string ImportData(out string result) 
         { 
-            string results = string.Empty;
+            string errorMessage = string.Empty;
 
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
                    try
@@ -30,21 +30,21 @@ namespace IOCbinding
                     {
                         sb.Append(ex.Message);
                         result = sb.ToString();
-                        results = "Failure";
+                        errorMessage = "Failure";
                     }
                     catch (WebException ex)
                     {
                         sb.Append(ex.Message);
                         result = sb.ToString();
-                        results = "Failure";
+                        errorMessage = "Failure";
                     }
                     catch (Exception ex)
                     {
                         sb.Append(ex.Message);
                         result = sb.ToString();
-                        results = "Failure";
+                        errorMessage = "Failure";
                     }
-                        return results;
+                        return errorMessage;
         }
     }
 
